@@ -163,6 +163,11 @@ namespace VELLANIX.STUDIO.WSA
 
         public static void Vibrate(double milliseconds)
         {
+            // Only devices with a vibration motor have this type; elsewhere, as on a desktop, nothing happens.
+            if (global::Windows.Foundation.Metadata.ApiInformation.IsTypePresent("Windows.Phone.Devices.Notification.VibrationDevice"))
+            {
+                global::Windows.Phone.Devices.Notification.VibrationDevice.GetDefault().Vibrate(TimeSpan.FromMilliseconds(milliseconds));
+            }
         }
     }
 }

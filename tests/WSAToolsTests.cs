@@ -96,5 +96,11 @@ namespace VELLANIX.STUDIO.WSA.Tests
             Assert.Equal(0x04030201u, WSATools.IP2UINT("1.2.3.4"));
             Assert.Equal(0u, WSATools.IP2UINT("1.2.3"));
         }
+
+        [Fact]
+        public void VibrateRunsTheVibrationDevice()
+        {
+            Assert.Contains("200 ms", Capture(() => WSATools.Vibrate(200)));
+        }
     }
 }
