@@ -84,9 +84,9 @@ namespace Windows.Networking.Connectivity
                 {
                     continue;
                 }
+                var information = new IPInformation { NetworkAdapter = new NetworkAdapter(networkInterface) };
                 foreach (UnicastIPAddressInformation unicast in networkInterface.GetIPProperties().UnicastAddresses)
                 {
-                    var information = new IPInformation { NetworkAdapter = new NetworkAdapter(networkInterface) };
                     hostNames.Add(new HostName(unicast.Address.ToString()) { IPInformation = information });
                 }
             }
