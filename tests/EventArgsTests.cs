@@ -16,7 +16,7 @@ namespace VELLANIX.STUDIO.WSA.Tests
             Assert.Equal(WebErrorStatus.NotFound, EnumConverter.Convert<WebErrorStatus>(Windows.Web.WebErrorStatus.NotFound));
 
             string error = WSAToolsTests.Capture(() =>
-                Assert.Throws<ArgumentException>(() => EnumConverter.Convert<DayOfWeek>(Windows.Web.WebErrorStatus.NotFound)), true);
+                Assert.Throws<ArgumentException>(() => EnumConverter.Convert<DayOfWeek>(Windows.Web.WebErrorStatus.NotFound)));
             Assert.Contains("Enum converting failed: NotFound -> System.DayOfWeek", error);
         }
 

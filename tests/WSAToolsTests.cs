@@ -21,18 +21,20 @@ namespace VELLANIX.STUDIO.WSA.Tests
             Dispatcher.InvokeOnUIThread = (action, wait) => action();
         }
 
-        internal static string Capture(Action action, bool error = false)
+        internal static string Capture(Action action)
         {
-            TextWriter previous = error ? Console.Error : Console.Out;
+            TextWriter output = Console.Out, error = Console.Error;
             var writer = new StringWriter();
-            if (error) Console.SetError(writer); else Console.SetOut(writer);
+            Console.SetOut(writer);
+            Console.SetError(writer);
             try
             {
                 action();
             }
             finally
             {
-                if (error) Console.SetError(previous); else Console.SetOut(previous);
+                Console.SetOut(output);
+                Console.SetError(error);
             }
             return writer.ToString();
         }
