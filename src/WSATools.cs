@@ -63,23 +63,23 @@ namespace VELLANIX.STUDIO.WSA
 
             Dispatcher.InvokeOnUIThread(async () =>
             {
-                 DataPackageView dataView = Windows.ApplicationModel.DataTransfer.Clipboard.GetContent();
-                 if (dataView.Contains(StandardDataFormats.Text)) {
-                     try
-                     {
+                 try
+                 {
+                     DataPackageView dataView = Windows.ApplicationModel.DataTransfer.Clipboard.GetContent();
+                     if (dataView.Contains(StandardDataFormats.Text)) {
                          String text = await dataView.GetTextAsync();
                          completion.SetResult(text);
                      }
-                     catch (System.Exception e)
+                     else
                      {
-                         completion.SetException(e);
+                         // Returns an empty string when the clipboard holds no text, which keeps that
+                         // case apart from a read failure.
+                         completion.SetResult("");
                      }
                  }
-                 else
+                 catch (System.Exception e)
                  {
-                     // Returns an empty string when the clipboard holds no text, which keeps that
-                     // case apart from a read failure.
-                     completion.SetResult("");
+                     completion.SetException(e);
                  }
              }, false);  
             

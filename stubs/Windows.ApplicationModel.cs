@@ -1,5 +1,6 @@
 // Stand-in for the Windows Runtime: the package version and store app id that the host sets, as its
-// manifest and store listing would give them, and this process's clipboard, holding the last package set.
+// manifest and store listing would give them, and this process's clipboard, holding the last package set;
+// a test can deny reading it, as Windows does for an app out of the foreground.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -75,8 +76,14 @@ namespace Windows.ApplicationModel.DataTransfer
     {
         private static DataPackage content = new DataPackage();
 
+        public static bool Denied { get; set; }
+
         public static DataPackageView GetContent()
         {
+            if (Denied)
+            {
+                throw new UnauthorizedAccessException("The clipboard can't be read out of the foreground.");
+            }
             return new DataPackageView(content);
         }
 

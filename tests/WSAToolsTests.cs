@@ -72,6 +72,11 @@ namespace VELLANIX.STUDIO.WSA.Tests
 
             Clipboard.SetContent(new DataPackage());
             Assert.Equal("", WSATools.GetClipboardText());
+
+            Clipboard.Denied = true;
+            Task<string> denied = WSATools.GetClipboardTextAsync();
+            Clipboard.Denied = false;
+            Assert.IsType<UnauthorizedAccessException>(denied.Exception?.InnerException);
         }
 
         [Fact]
