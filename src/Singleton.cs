@@ -16,7 +16,7 @@ namespace VELLANIX.STUDIO.WSA
             get
             {
                 // The null check is repeated inside the lock so that threads racing here create
-                // only one instance.
+                // only one instance and run OnCreateInstance once.
                 if (instance == null)
                 {
                     lock (sync)
@@ -24,11 +24,11 @@ namespace VELLANIX.STUDIO.WSA
                         if (instance == null)
                         {
                             instance = Activator.CreateInstance<T>();
+
+                            //Due the scope of OnCreateInstance, call it here.
+                            (instance as Singleton<T>).OnCreateInstance();
                         }
                     }
-
-                    //Due the scope of OnCreateInstance, call it here.
-                    (instance as Singleton<T>).OnCreateInstance();
                 }
 
                 return instance;
