@@ -87,9 +87,8 @@ namespace VELLANIX.STUDIO.WSA.Controls
             // CustomMessage null.
             foreach (string scheme in urlSchemes)
             {
-                // The scheme is inserted into the pattern without escaping, so any regex
-                // metacharacters in it act as pattern syntax rather than literal text.
-                string url = $@"^http://vellanix.studio/wwebview\?message={scheme}(?<arguments>.*)$";
+                // The scheme is escaped, so any regex metacharacters in it match as literal text.
+                string url = $@"^http://vellanix.studio/wwebview\?message={Regex.Escape(scheme)}(?<arguments>.*)$";
                 // The match runs against Uri.ToString(), which can differ from the raw address, so
                 // the message text is taken as that string shows it.
                 Group group = Regex.Match(Uri.ToString(), url).Groups["arguments"];
