@@ -88,10 +88,10 @@ namespace VELLANIX.STUDIO.WSA.Controls
             foreach (string scheme in urlSchemes)
             {
                 // The scheme is escaped, so any regex metacharacters in it match as literal text.
-                string url = $@"^http://vellanix.studio/wwebview\?message={Regex.Escape(scheme)}(?<arguments>.*)$";
+                string pattern = $@"^http://vellanix.studio/wwebview\?message={Regex.Escape(scheme)}(?<arguments>.*)$";
                 // The match runs against Uri.ToString(), which can differ from the raw address, so
                 // the message text is taken as that string shows it.
-                Group group = Regex.Match(Uri.ToString(), url).Groups["arguments"];
+                Group group = Regex.Match(Uri.ToString(), pattern).Groups["arguments"];
                 if (group.Success)
                 {
                     // Rebuilds the address as scheme plus message, so Uri then reports the custom
