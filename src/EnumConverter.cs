@@ -16,7 +16,7 @@ namespace VELLANIX.STUDIO.WSA
             catch (Exception e)
             {
                 // The failure is logged and then rethrown, so callers still see the exception.
-                Debug.LogError("Enum converting failed: {0} -> {1}", new object[]{enm, typeof(T)});
+                Debug.LogError("Enum converting failed: {0} -> {1}", enm, typeof(T));
                 throw e;
             }
         }
